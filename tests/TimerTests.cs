@@ -1,5 +1,8 @@
+using System;
 using System.Diagnostics;
+using System.Reflection;
 using System.Threading;
+using System.Threading.Tasks;
 using bode;
 using Xunit;
 
@@ -29,5 +32,17 @@ public class TimerTests
         var watch = Stopwatch.StartNew();
         timer.delay(40);
         Assert.True(watch.ElapsedMilliseconds >= 35);
+    }
+
+    [Fact]
+    public async Task WindowsTimer1CountsAcrossTheWrapOfTimeGetTime()
+    {
+        var timer = new WindowsTimer1();
+        timer.start();
+        // A start read just before timeGetTime wrapped stands 2^32 - elapsed above the readings after it.
+        var start = typeof(WindowsTimer1).GetField("start_Value", BindingFlags.NonPublic | BindingFlags.Instance);
+        start.SetValue(timer, (long)start.GetValue(timer) + (1L << 32));
+        Assert.InRange(timer.get_time(), 0, 10000);
+        await Task.Run(() => timer.delay(20)).WaitAsync(TimeSpan.FromSeconds(5));
     }
 }

@@ -35,9 +35,7 @@ namespace bode
         public long get_time()//获取延时
         {
             this.stop_Value = timeGetTime();
-            // The uint results widen to long before subtracting, so a wraparound of timeGetTime
-            // gives a large negative value here.
-            n = stop_Value - start_Value;
+            n = (uint)(stop_Value - start_Value);
             return n;
         }
 
@@ -49,7 +47,7 @@ namespace bode
             while (n < delay_Time)
             {
                 this.stop_Value = timeGetTime();
-                n = stop_Value - start_Value;
+                n = (uint)(stop_Value - start_Value);
             }
             // Restarts the reference point, so consecutive delay calls space out from each other's
             // end rather than from start.
