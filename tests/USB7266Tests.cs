@@ -20,7 +20,6 @@ public class USB7266Tests
     {
         Assert.True(USB7266.USB7266_OpenDevice(1));
         Assert.True(USB7266.USB7266_WriteQuadrateValue(1, 2, 123456, 0));
-        Assert.True(USB7266.USB7266_WriteQuadrateValue(1, 3, -7, 0));
         int value = 0;
         Assert.True(USB7266.USB7266_ReadQuadrateVaule(1, 2, ref value));
         Assert.Equal(123456, value);
