@@ -13,7 +13,7 @@ public class WriteToTxtClassTests
         record.RecordResult("1\t2");
         record.RecordResult("3\t4");
         record.RecordEnd();
-        using var reader = new StreamReader(new FileStream(path, FileMode.Open, FileAccess.Read, FileShare.ReadWrite));
+        using var reader = new StreamReader(new FileStream(path, FileMode.Open, FileAccess.Read, FileShare.None));
         Assert.Equal("1\t2\r\n3\t4\r\n", reader.ReadToEnd());
     }
 }

@@ -23,12 +23,13 @@ namespace writetxt
 
         public void RecordResult(string myResult)
         {
-            // Output stays buffered until RecordEnd flushes it; the stream is never closed here.
+            // Output stays buffered until RecordEnd flushes and closes it.
             myStreamWriter.Write(myResult + "\r\n");//换行
         }
         public void RecordEnd()
         {
             myStreamWriter.Flush();//清空当前编写器中的所有缓冲区，使得所有缓冲数据写入基础流中
+            myStreamWriter.Close();
         }
 
 
