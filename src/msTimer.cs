@@ -1,7 +1,5 @@
 using System.Runtime.InteropServices;
 
-using System.Net.Sockets;
-
 
 /// <summary>
 /// Raises the system timer resolution on construction and restores it only when the finalizer runs,
