@@ -13,7 +13,7 @@ namespace bode
 
         long stop_Value = 0; //计数变量初值为0
         long start_Value = 0; //计数变量初值为0
-        long n = 0;            //计数变量初值为0
+        long elapsed_Value = 0; //计数变量初值为0
 
         public WindowsTimer1()//构造
         {
@@ -34,24 +34,24 @@ namespace bode
         public long get_time()//获取延时
         {
             this.stop_Value = timeGetTime();
-            n = (uint)(stop_Value - start_Value);
-            return n;
+            elapsed_Value = (uint)(stop_Value - start_Value);
+            return elapsed_Value;
         }
 
         //延时
         public void delay(long delay_Time)
         {
             // Busy-waits on the CPU until delay_Time ms have passed since the last start or delay;
-            // it returns at once if n already reaches it.
-            while (n < delay_Time)
+            // it returns at once if elapsed_Value already reaches it.
+            while (elapsed_Value < delay_Time)
             {
                 this.stop_Value = timeGetTime();
-                n = (uint)(stop_Value - start_Value);
+                elapsed_Value = (uint)(stop_Value - start_Value);
             }
             // Restarts the reference point, so consecutive delay calls space out from each other's
             // end rather than from start.
             this.start_Value = timeGetTime();
-            n = 0;
+            elapsed_Value = 0;
         }
     }
 }
